@@ -350,7 +350,7 @@ public class Movement : MonoBehaviour
                 if (maxammo[2] + ammo[2] - 1 < 0 && maxammo[2] > 0)
                 {
                     yield return new WaitForSeconds(2);
-                    ammo[2] = ammo[1] + maxammo[1];
+                    ammo[2] = ammo[2] + maxammo[2];
                     maxammo[2] = 0;
                 }
                 else if (maxammo[2] + ammo[2] - 1 >= 0)

@@ -8,6 +8,6 @@ public class StartLevel : MonoBehaviour
     /// Starts the fade on the black screen, driven by its Alpha0 component.
     /// </summary>
     public void nextlevel(){
-        blackscreen.GetComponent<Alpha0>().fade();
+        blackscreen.GetComponent<Alpha0>().StartLevelFunction();
     }
 }
