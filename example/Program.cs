@@ -72,7 +72,8 @@ public static class Host
     public static string Status()
     {
         string status = Engine.scene + " t=" + Time.time.ToString("0.00");
-        GameObject black = GameObject.Find("BlackScreen");
+        // The newest: a black screen that a fade kept through a load stays beside the menu's new one.
+        GameObject black = Engine.objects.LastOrDefault(o => o.name == "BlackScreen");
         if (black != null)
         {
             status += " black=" + black.GetComponent<CanvasRenderer>().GetAlpha().ToString("0.00");
