@@ -2,7 +2,6 @@
 // input, coroutines, copies, delayed destroys and scene loads. Engine is no type of the real
 // engine: it is the door through which the example host and the tests play the engine's part.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
