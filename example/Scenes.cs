@@ -160,13 +160,11 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The boss prefab: a copy's root is named "Goat(Clone)", so GoatBoss sits on a child named
-    /// "GoatBoss", the name ShowEnemyHP looks for.
+    /// The boss prefab, GoatBoss with its parts.
     /// </summary>
     static GameObject Boss(GameObject explosion)
     {
-        GameObject root = Make("Goat");
-        GameObject goat = Make("GoatBoss", root);
+        GameObject goat = Make("GoatBoss");
         goat.AddComponent<SpriteRenderer>();
         goat.AddComponent<BoxCollider2D>();
         goat.AddComponent<AudioSource>();
@@ -196,7 +194,7 @@ public static class Scenes
         fuse.AddComponent<BoxCollider2D>();
         Make("Explosion", grenade).AddComponent<SpriteRenderer>().enabled = false;
         boss.grenade = Engine.Prefab(grenade);
-        return Engine.Prefab(root);
+        return Engine.Prefab(goat);
     }
 
     static GameObject Gun(GameObject player, string name)

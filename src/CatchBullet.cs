@@ -28,11 +28,9 @@ public class CatchBullet : MonoBehaviour
         if (other.tag == "RPG")
         {
             this.gameObject.transform.parent.gameObject.GetComponent<AI>().hp -= 200f;
-            // Only one explosion is tracked; a second RPG hit before the first fades replaces the
-            // reference.
             explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
-            StartCoroutine(Explosive());
+            StartCoroutine(Explosive(explosion));
         }
     }
 
@@ -40,7 +38,7 @@ public class CatchBullet : MonoBehaviour
     /// Sprite shows for 0.2 s, then sound fades 0.1 per 0.1 s, so about one second from full volume
     /// before removal.
     /// </summary>
-    IEnumerator Explosive() {
+    IEnumerator Explosive(GameObject explosion) {
         explosion.GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(0.2f);
         explosion.GetComponent<SpriteRenderer>().enabled = false;

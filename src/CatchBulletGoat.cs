@@ -29,7 +29,7 @@ public class CatchBulletGoat : MonoBehaviour
             this.gameObject.transform.parent.gameObject.GetComponent<GoatBoss>().hp = this.gameObject.transform.parent.gameObject.GetComponent<GoatBoss>().hp - 200f;
             explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
-            StartCoroutine(Explosive());
+            StartCoroutine(Explosive(explosion));
         }
     }
 
@@ -37,7 +37,7 @@ public class CatchBulletGoat : MonoBehaviour
     /// Sprite hidden after 0.2 s, then the volume drops by 0.1 every 0.1 s until the object is
     /// destroyed.
     /// </summary>
-    IEnumerator Explosive()
+    IEnumerator Explosive(GameObject explosion)
     {
         explosion.GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(0.2f);

@@ -110,9 +110,7 @@ public class GoatBoss : MonoBehaviour
                 else
                 {
                         force = (transform.position.x - plr.transform.position.x) * 100f; }
-                // Multiplying by deltaTime makes the launch speed depend on the current frame
-                // rate.
-                grenade1.GetComponent<Rigidbody2D>().velocity = (target - transform.position).normalized * force * Time.deltaTime;              
+                grenade1.GetComponent<Rigidbody2D>().velocity = (target - transform.position).normalized * force * Time.fixedDeltaTime;              
                 // Each grenade starts its own fuse right after launch.
                 grenade1.transform.Find("GameObject").GetComponent<GrenadeTrigger>().Trigger();
                 yield return new WaitForSeconds(1f);

@@ -125,9 +125,8 @@ public class Movement : MonoBehaviour
         {
             fire();
         }
-        // This stays true on every later frame, so a new untilreset coroutine starts each frame
-        // after death; they all fade the same overlay and load the menu.
-        if (Health <= 0)
+        // The collider turned off at death keeps untilreset to a single run.
+        if (Health <= 0 && chara.GetComponent<BoxCollider2D>().enabled)
         {
             chara.GetComponent<BoxCollider2D>().enabled = false;
             StartCoroutine(untilreset());
@@ -340,7 +339,7 @@ public class Movement : MonoBehaviour
             }
 
             //RPG reload
-            if (chara.GetComponent<WeaponChange>().lastwpn == "RPG")
+            if (chara.GetComponent<WeaponChange>().lastwpn == "RPG" && ammo[2] < 1)
             {
                 Debug.Log("RPG");
                 if (maxammo[2] > 0)
@@ -394,9 +393,7 @@ public class Movement : MonoBehaviour
                 brl.GetComponent<AudioSource>().Play();
                 bullet1 = GameObject.Instantiate(bullet, brl.transform.position, rotation) as GameObject;
                 bullet1.tag = chara.GetComponent<WeaponChange>().lastwpn;
-                // Multiplying by Time.deltaTime makes bullet speed depend on the frame rate at the
-                // moment of the shot.
-                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.deltaTime;
+                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.fixedDeltaTime;
                 Destroy(bullet1, 2);
                 StartCoroutine(waitforfire());
 
@@ -415,7 +412,7 @@ public class Movement : MonoBehaviour
                 brl.GetComponent<AudioSource>().Play();
                 bullet1 = GameObject.Instantiate(bulletAK, brl.transform.position, rotation) as GameObject;
                 bullet1.tag = chara.GetComponent<WeaponChange>().lastwpn;
-                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.deltaTime;
+                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.fixedDeltaTime;
                 Destroy(bullet1, 2);
                 StartCoroutine(waitforfire());
 
@@ -442,7 +439,7 @@ public class Movement : MonoBehaviour
                 // Switches the waiting rocket to a dynamic body so the velocity set below takes
                 // effect.
                 bullet1.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
-                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1500 * Time.deltaTime;
+                bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1500 * Time.fixedDeltaTime;
                 Destroy(bullet1, 2);
                 StartCoroutine(waitforfire());
 

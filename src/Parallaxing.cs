@@ -55,7 +55,7 @@ public class Parallaxing : MonoBehaviour
                 Vector3 backgroundTargetPos = new Vector3(backgroundTargetPosX, backgrounds[i].position.y, backgrounds[i].position.z);
 
                 //interpolates form the current position, move to the target position
-                backgrounds[i].position = Vector3.Lerp(backgrounds[i].position, backgroundTargetPos, smoothing * Time.deltaTime);
+                backgrounds[i].position = Vector3.Lerp(backgrounds[i].position, backgroundTargetPos, smoothing);
             }
             //preveous camera position to the new one
             previousCamPos = cam.position;

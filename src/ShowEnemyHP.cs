@@ -17,7 +17,7 @@ public class ShowEnemyHP : MonoBehaviour
         // The health bar sits two levels below the enemy object; a boss's maximum health is fixed
         // at 1500.
         GameObject obj = gameObject.transform.parent.gameObject.transform.parent.gameObject;
-        if(obj.name == "GoatBoss")
+        if(obj.GetComponent<GoatBoss>() != null)
         {
             hp = obj.GetComponent<GoatBoss>().hp;
             maxhp = 1500;

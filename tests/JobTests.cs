@@ -100,6 +100,8 @@ public class JobTests
         Assert.True(flash.enabled);
         Play.Seconds(0.2f);
         Assert.False(flash.enabled);
+        Play.RunAt(1f / 32, "mouse0 1");
+        Assert.Equal(bullet.GetComponent<Rigidbody2D>().velocity.x, Engine.objects.Last(o => o.name == "Bullet(Clone)").GetComponent<Rigidbody2D>().velocity.x);
     }
 
     [Fact]
@@ -115,6 +117,11 @@ public class JobTests
         Play.Seconds(0.2f);
         Assert.Equal(50, Play.Player.ammo[0]);
         Assert.Equal(60, Play.Player.maxammo[0]);
+        Play.Player.ammo[0] = 10;
+        Play.Run("3 1");
+        Play.Seconds(6, "r");
+        Assert.Single(Engine.objects, o => o.name == "RPGRocket 1(Clone)");
+        Assert.Equal(1, Play.Player.ammo[2]);
     }
 
     [Fact]
@@ -164,7 +171,7 @@ public class JobTests
         Assert.True(died.Find("Image").GetComponent<CanvasRenderer>().GetAlpha() >= 1);
         Assert.True(died.Find("Text").GetComponent<CanvasRenderer>().GetAlpha() >= 1);
         Assert.Equal("FirstScene", Engine.scene);
-        Play.Seconds(0.4f);
+        Play.Seconds(1.3f);
         Assert.Equal("Menu", Engine.scene);
         Assert.NotNull(Play.Find("StartButton"));
     }
@@ -178,8 +185,8 @@ public class JobTests
         Assert.Equal(0.5, cam.x, 0.0001);
         Assert.Equal(0.8f, cam.y);
         Assert.Equal(-10, cam.z);
-        Assert.Equal(-0.5 * 1 * Time.deltaTime, Play.Find("NearHills").transform.position.x, 0.0001);
-        Assert.Equal(-0.5 * 2 * Time.deltaTime, Play.Find("FarHills").transform.position.x, 0.0001);
+        Assert.Equal(-0.5 * 1, Play.Find("NearHills").transform.position.x, 0.0001);
+        Assert.Equal(-0.5 * 2, Play.Find("FarHills").transform.position.x, 0.0001);
     }
 
     [Fact]
@@ -189,7 +196,7 @@ public class JobTests
         Waves waves = Play.Find("GameManager").GetComponent<Waves>();
         List<string> shown = new List<string> { waves.wavecounter.text };
         float shownAt = Time.time;
-        for (int i = 0; i < 64 * 300 && Play.Find("Goat(Clone)") == null; i++)
+        for (int i = 0; i < 64 * 300 && Play.Find("GoatBoss(Clone)") == null; i++)
         {
             foreach (AI ai in Engine.objects.Select(o => o.GetComponent<AI>()).Where(ai => ai != null))
             {
@@ -205,7 +212,7 @@ public class JobTests
             }
         }
         Assert.Equal(new[] { "Wave: 1", "Wave: 2", "Wave: 3", "Wave: 4" }, shown);
-        Assert.Equal(12, Play.Find("Goat(Clone)").transform.position.x);
+        Assert.Equal(12, Play.Find("GoatBoss(Clone)").transform.position.x);
     }
 
     [Fact]
@@ -264,9 +271,14 @@ public class JobTests
         Play.Run("send Desperado(Clone) OnTriggerStay2D MainCharacter");
         Assert.Equal(90, Play.Player.Health);
         Play.Run("send Range OnTriggerStay2D MainCharacter");
-        Assert.True(Play.Find("Laser(Clone)").GetComponent<Rigidbody2D>().velocity.x < 0);
+        Vector2 laser = Play.Find("Laser(Clone)").GetComponent<Rigidbody2D>().velocity;
+        Assert.True(laser.x < 0);
         Play.Run("send Laser(Clone) OnTriggerEnter2D MainCharacter");
         Assert.Equal(85, Play.Player.Health);
+        Play.Seconds(0.2f);
+        Play.RunAt(1f / 32, "send Range OnTriggerStay2D MainCharacter");
+        Vector2 next = Engine.objects.Last(o => o.name == "Laser(Clone)").GetComponent<Rigidbody2D>().velocity;
+        Assert.Equal(laser.x * laser.x + laser.y * laser.y, next.x * next.x + next.y * next.y, 0.01);
     }
 
     [Fact]
@@ -309,6 +321,10 @@ public class JobTests
         Assert.InRange(boss.transform.position.x, 5.9f, 6);
         Play.Seconds(1.1f);
         Assert.NotNull(Play.Find("Grenade(Clone)"));
+        Play.RunAt(1f / 32, "- 32");
+        Vector2[] grenades = Engine.objects.Where(o => o.name == "Grenade(Clone)").Select(o => o.GetComponent<Rigidbody2D>().velocity).ToArray();
+        Assert.Equal(2, grenades.Length);
+        Assert.Equal(grenades[0], grenades[1]);
         Play.Run("send Head OnTriggerEnter2D MainCharacter");
         Assert.Equal(0, Play.Player.Health);
         Play.Player.Health = 100;

@@ -23,6 +23,22 @@ static class Play
         Run(keys + " " + (int)Math.Ceiling(seconds / Time.deltaTime));
     }
 
+    /// <summary>
+    /// Runs a command at another frame rate, as a slower machine plays it.
+    /// </summary>
+    public static void RunAt(float deltaTime, string command)
+    {
+        Time.deltaTime = deltaTime;
+        try
+        {
+            Run(command);
+        }
+        finally
+        {
+            Time.deltaTime = 1f / 64;
+        }
+    }
+
     public static GameObject Find(string name)
     {
         return GameObject.Find(name);
@@ -47,7 +63,7 @@ static class Play
     public static GoatBoss Boss()
     {
         Waves waves = Find("GameManager").GetComponent<Waves>();
-        return UnityEngine.Object.Instantiate(waves.goatboss, waves.bossdropper.transform.position, new Quaternion(0, 0, 0, 1)).GetComponentInChildren<GoatBoss>();
+        return UnityEngine.Object.Instantiate(waves.goatboss, waves.bossdropper.transform.position, new Quaternion(0, 0, 0, 1)).GetComponent<GoatBoss>();
     }
 
     /// <summary>
@@ -55,7 +71,7 @@ static class Play
     /// </summary>
     public static GameObject Grenade()
     {
-        GoatBoss boss = Find("GameManager").GetComponent<Waves>().goatboss.GetComponentInChildren<GoatBoss>();
+        GoatBoss boss = Find("GameManager").GetComponent<Waves>().goatboss.GetComponent<GoatBoss>();
         GameObject grenade = UnityEngine.Object.Instantiate(boss.grenade, new Vector3(1, 0, 0), new Quaternion(0, 0, 0, 1));
         grenade.transform.Find("GameObject").GetComponent<GrenadeTrigger>().Trigger();
         return grenade;

@@ -59,7 +59,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            Time.time = frame * Time.deltaTime;
+            Time.time += Time.deltaTime;
             while (fresh.Count > 0)
             {
                 List<MonoBehaviour> starting = fresh.Where(b => b.gameObject.live).ToList();
@@ -237,6 +237,10 @@ namespace UnityEngine
         /// A power of two, so that Time.time stays exact.
         /// </summary>
         public static float deltaTime = 1f / 64;
+        /// <summary>
+        /// The physics step; FixedUpdate runs once a frame here.
+        /// </summary>
+        public static float fixedDeltaTime = 1f / 64;
     }
 
     /// <summary>
