@@ -28,6 +28,7 @@ static class Play
     /// </summary>
     public static void RunAt(float deltaTime, string command)
     {
+        float usual = Time.deltaTime;
         Time.deltaTime = deltaTime;
         try
         {
@@ -35,7 +36,7 @@ static class Play
         }
         finally
         {
-            Time.deltaTime = 1f / 64;
+            Time.deltaTime = usual;
         }
     }
 
