@@ -80,7 +80,7 @@ public class AI : MonoBehaviour
     IEnumerator Death()
     {
         dead = true;
-        ammo(); 
+        DropItem(); 
         // Waves.alive drops by exactly one per enemy because of the dead guard.
         gm.GetComponent<Waves>().alive = gm.GetComponent<Waves>().alive - 1;
         // Turning off the collider stops further hits and kicks during the 2 s before destruction.
@@ -93,7 +93,7 @@ public class AI : MonoBehaviour
 
 
     private int numbr;
-    void ammo()
+    void DropItem()
     {
         // Next's upper bound is exclusive: a UFO rolls 1 to 3 (one third ammo, one third health),
         // others 1 to 14 (one fourteenth each).

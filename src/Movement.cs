@@ -109,11 +109,11 @@ public class Movement : MonoBehaviour
 
         if (Input.GetKey("r") && readyreload < Time.time)
         {
-            // Reload is offered whenever any gun is below its full clip (50, 30, 1), even if it is
-            // not the one held; Notrelaoding then acts only on the held gun.
+            // A reload is offered whenever any gun is below its full clip (50, 30, 1), even if it is
+            // not the one held; Reload then acts only on the held gun.
             if (ammo[0] < 50 || ammo[1] < 30 || ammo[2] < 1)
             {
-                StartCoroutine(Notrelaoding());
+                StartCoroutine(Reload());
             }
         }
         if (Input.GetMouseButtonDown(0) && chara.GetComponent<WeaponChange>().holdingwpn == false)
@@ -280,7 +280,7 @@ public class Movement : MonoBehaviour
     /// Moves rounds from the reserve into the clip after a 2 s delay; isreloading blocks firing and
     /// a second reload while it runs.
     /// </summary>
-    IEnumerator Notrelaoding()
+    IEnumerator Reload()
     {
         if (isreloading == false)
         {
