@@ -362,7 +362,7 @@ public class Movement : MonoBehaviour
                     Vector3 dir = (Input.mousePosition - sp).normalized;
                     // A reloaded rocket is created at the barrel as a child of RPG; fire later
                     // finds it by its clone name and launches it.
-                    bullet1 = GameObject.Instantiate(bulletRPG, barrelRPG.transform.position, barrelRPG.transform.rotation) as GameObject;
+                    bullet1 = GameObject.Instantiate(bulletRPG, barrelRPG.transform.position, barrelRPG.transform.rotation);
                     bullet1.transform.parent = transform.Find("RPG");
                     bullet1.tag = chara.GetComponent<WeaponChange>().lastwpn;
                 }
@@ -391,7 +391,7 @@ public class Movement : MonoBehaviour
                 barrel.transform.parent.Find("Fire").GetComponent<SpriteRenderer>().enabled = true;
                 ammo[0] = ammo[0] - 1;
                 brl.GetComponent<AudioSource>().Play();
-                bullet1 = GameObject.Instantiate(bullet, brl.transform.position, rotation) as GameObject;
+                bullet1 = GameObject.Instantiate(bullet, brl.transform.position, rotation);
                 bullet1.tag = chara.GetComponent<WeaponChange>().lastwpn;
                 bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.fixedDeltaTime;
                 Destroy(bullet1, 2);
@@ -410,7 +410,7 @@ public class Movement : MonoBehaviour
                 barrelAK.transform.parent.Find("Fire").GetComponent<SpriteRenderer>().enabled = true;
                 ammo[1] = ammo[1] - 1;
                 brl.GetComponent<AudioSource>().Play();
-                bullet1 = GameObject.Instantiate(bulletAK, brl.transform.position, rotation) as GameObject;
+                bullet1 = GameObject.Instantiate(bulletAK, brl.transform.position, rotation);
                 bullet1.tag = chara.GetComponent<WeaponChange>().lastwpn;
                 bullet1.GetComponent<Rigidbody2D>().velocity = dir * 1000 * Time.fixedDeltaTime;
                 Destroy(bullet1, 2);

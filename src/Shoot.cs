@@ -24,7 +24,7 @@ public class Shoot : MonoBehaviour
             Quaternion rotation = Quaternion.Euler(0, 0, Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg);
             // The bullet spawns at the parent's position while the direction is measured from this
             // trigger's position.
-            GameObject clone = GameObject.Instantiate(bullet, this.transform.parent.transform.position, rotation) as GameObject;
+            GameObject clone = GameObject.Instantiate(bullet, this.transform.parent.transform.position, rotation);
             clone.GetComponent<Rigidbody2D>().velocity = (target - transform.position).normalized * 1000 * Time.fixedDeltaTime;
             ready = Time.time + 0.2f;
             Destroy(clone, 2);
@@ -39,7 +39,7 @@ public class Shoot : MonoBehaviour
             Vector3 target = new Vector3(collision.transform.position.x, collision.transform.position.y - 1, collision.transform.position.z);
             Vector3 dir = (target - transform.position).normalized;
             Quaternion rotation = Quaternion.Euler(0, 0, Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg);
-            GameObject clone = GameObject.Instantiate(bullet, this.transform.parent.transform.position, rotation) as GameObject;
+            GameObject clone = GameObject.Instantiate(bullet, this.transform.parent.transform.position, rotation);
             clone.GetComponent<Rigidbody2D>().velocity = (target - transform.position).normalized * 1000 * Time.fixedDeltaTime;
             ready = Time.time + 0.2f;
             Destroy(clone, 2);
