@@ -9,7 +9,6 @@ using UnityEngine;
 public class CatchBullet : MonoBehaviour
 {
     public GameObject exp;
-    private GameObject explosion;
     void OnTriggerEnter2D(Collider2D other)
     {
         
@@ -28,7 +27,7 @@ public class CatchBullet : MonoBehaviour
         if (other.tag == "RPG")
         {
             this.gameObject.transform.parent.gameObject.GetComponent<AI>().hp -= 200f;
-            explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
+            GameObject explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
             StartCoroutine(Explosive(explosion));
         }
@@ -42,11 +41,10 @@ public class CatchBullet : MonoBehaviour
         explosion.GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(0.2f);
         explosion.GetComponent<SpriteRenderer>().enabled = false;
-        for (int i = 0; explosion.GetComponent<AudioSource>().volume > 0f;)
+        while (explosion.GetComponent<AudioSource>().volume > 0f)
         {
             explosion.GetComponent<AudioSource>().volume -= 0.1f;
             yield return new WaitForSeconds(0.1f);
-            i++;
         }
         if (explosion.GetComponent<AudioSource>().volume <= 0f) {
             Destroy(explosion);

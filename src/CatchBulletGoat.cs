@@ -8,7 +8,6 @@ using UnityEngine;
 public class CatchBulletGoat : MonoBehaviour
 {
     public GameObject exp;
-    private GameObject explosion;
     void OnTriggerEnter2D(Collider2D other)
     {
 
@@ -27,7 +26,7 @@ public class CatchBulletGoat : MonoBehaviour
         {
             // 200 from one RPG can take the boss from stage 1 past the 500 threshold quickly.
             this.gameObject.transform.parent.gameObject.GetComponent<GoatBoss>().hp = this.gameObject.transform.parent.gameObject.GetComponent<GoatBoss>().hp - 200f;
-            explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
+            GameObject explosion = Instantiate(exp, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
             StartCoroutine(Explosive(explosion));
         }
@@ -42,7 +41,7 @@ public class CatchBulletGoat : MonoBehaviour
         explosion.GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(0.2f);
         explosion.GetComponent<SpriteRenderer>().enabled = false;
-        for (int i = 0;explosion.GetComponent<AudioSource>().volume > 0f;)
+        while (explosion.GetComponent<AudioSource>().volume > 0f)
         {
             explosion.GetComponent<AudioSource>().volume -= 0.1f;
             yield return new WaitForSeconds(0.1f);
@@ -50,7 +49,6 @@ public class CatchBulletGoat : MonoBehaviour
             {
                 Destroy(explosion);
             }
-            i++;
         }
 
     }

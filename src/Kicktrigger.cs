@@ -13,13 +13,11 @@ public class Kicktrigger : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D collision)
     {
-        float canAttack = this.gameObject.transform.parent.GetComponent<Movement>().oneattime;
-        Transform ma = this.gameObject.transform.parent;
         // Enter and Stay share the oneattime cooldown, so a kick cannot hit twice in one window.
         if (collision.tag == "Enemy" && this.gameObject.transform.parent.GetComponent<Movement>().kick1 && Time.time > this.gameObject.transform.parent.GetComponent<Movement>().oneattime)
         {
             collision.GetComponent<AI>().hp = collision.GetComponent<AI>().hp - 20f;
-            ma.GetComponent<Movement>().oneattime = Time.time + 0.5f;
+            this.gameObject.transform.parent.GetComponent<Movement>().oneattime = Time.time + 0.5f;
         }
     }
 

@@ -63,7 +63,6 @@ public class Movement : MonoBehaviour
         // Keeps only the yaw, so the character never tilts on X or Z while physics pushes it
         // around.
         chara.transform.rotation = Quaternion.Euler(new Vector3(0, transform.eulerAngles.y, 0));
-        string lastused = chara.GetComponent<WeaponChange>().lastwpn;
         if (Input.GetKey("d") && !Input.GetKey("a"))
         {
             chara.transform.position += new Vector3(0.1f, 0, 0);

@@ -41,7 +41,7 @@ public class Spawn : MonoBehaviour
         // shared alive count that Waves waits on.
         if (Time.time > rdy && gm.GetComponent<Waves>().currentwaveamount > 0)
         {
-            GameObject clone = GameObject.Instantiate(enemy, this.gameObject.transform.position, this.gameObject.transform.rotation);
+            GameObject.Instantiate(enemy, this.gameObject.transform.position, this.gameObject.transform.rotation);
             gm.GetComponent<Waves>().currentwaveamount -= 1;
             gm.GetComponent<Waves>().alive++;
             if (previous != gm.GetComponent<Waves>().round)

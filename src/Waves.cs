@@ -58,7 +58,7 @@ public class Waves : MonoBehaviour
         // 4 again.
         if (round == 4)
         {
-            GameObject clone = GameObject.Instantiate(goatboss, this.bossdropper.transform.position, this.bossdropper.transform.rotation);
+            GameObject.Instantiate(goatboss, this.bossdropper.transform.position, this.bossdropper.transform.rotation);
             round += 1;
 
         }
